@@ -187,7 +187,7 @@ public class AjustesMenu : EscaladoPosicionado {
 						animRanking.SetBool("ranking",true);
 						this.audio.Play();
 						if(Social.localUser.authenticated){
-							((PlayGamesPlatform)Social.Active).ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+							((PlayGamesPlatform)Social.Active).ShowLeaderboardUI("LEADERBOARD_ID");
 						}
 						else{
 							// Not signed in: this tap only starts sign-in, the board must be
