@@ -13,6 +13,7 @@ namespace Inicio {
 			{ "Splash", EscenaSplash },
 			{ "Seleccion idioma", EscenaIdioma },
 			{ "MenuIniciar", EscenaMenu },
+			{ "Juego", EscenaJuego },
 		};
 
 		public static void Construir(string nombre) {
@@ -44,6 +45,49 @@ namespace Inicio {
 				Objeto(boton, "sprite", "boton", "animator");
 			}
 			Script<AjustesMenu>(Objeto("configuraciones", "sprite", "boton", "animator", "audio"));
+		}
+
+		static void EscenaJuego() {
+			Camara().AddComponent<admobScript>();
+			Script<GooglePlayAdmin>(Objeto("googlePlayAdmin"));
+			Script<Fondo>(Objeto("fondo", "audio"));
+			foreach (string nombre in new[] { "fondoRayos", "fondoCirculo1", "fondoCirculo2", "personGuia", "personGuia", "personGuia", "personGuia", "personGuia", "relojJerry", "relojJerry", "relojJerry" }) {
+				Objeto(nombre, "sprite");
+			}
+			foreach (string contador in new[] { "primerContador", "segundoContador", "tercerContador" }) Objeto(contador, "texto");
+			Script<Guias>(Objeto("personajesGuias", "audio"));
+			GameObject nube = Objeto("nubePrincipal", "sprite", "collider", "animator");
+			Script<NubePrincipalPosicion>(nube);
+			Script<NubePrincipalFuncion>(nube);
+			Script<NubePrincipalAnimacion>(nube);
+			GameObject personaje = Objeto("personaje", "sprite", "collider", "cuerpo", "animator", "audio");
+			Script<PosicionYescalaPersonaje>(personaje);
+			Script<FuncionamientoPersonaje>(personaje);
+			Script<PersonajeAnimaciones>(personaje);
+			Script<PersonajeSonidos>(personaje);
+			Objeto("expresiones", "sprite");
+			Objeto("brillo");
+			// The plate the character falls onto after a loss, low on the screen, below the cloud.
+			Objeto("plato").transform.position = new Vector3(0, -4.5f, 0);
+			Script<LanzadorFelicitaciones>(Objeto("lanFeli", "sprite", "animator"));
+			foreach (string nombre in new[] { "excelente", "asombroso", "perfecto", "genial" }) Objeto(nombre, "sprite");
+			Script<Puntaje>(Objeto("puntaje", "texto"));
+			Objeto("newbest", "sprite", "animator");
+			Objeto("contadores");
+			Script<activadorMenuPerder>(Objeto("activadorMenu", "audio"));
+			Objeto("fuegosArtificiales", "sprite", "animator", "audio");
+			foreach (string nombre in new[] { "cartcol", "cartcont", "flechita", "preguntaTutorial", "toque", "toque", "toque", "toque" }) {
+				Objeto(nombre, "sprite", "animator");
+			}
+			Objeto("okTutorial", "sprite", "boton");
+			Objeto("salirTutorial", "sprite", "boton");
+			Script<Tutorial>(Objeto("tutorial", "audio"));
+			Objeto("bestscoremarcador", "texto");
+			Script<MenuPerder1>(Objeto("menuPerder", "sprite", "animator", "audio"));
+			Objeto("bestScoreGrafico", "sprite");
+			foreach (string boton in new[] { "reiniciar", "menu", "facebook", "twitter", "ranking", "logros" }) {
+				Objeto(boton, "sprite", "boton", "animator");
+			}
 		}
 
 		/// <summary>Every scene starts with the orthographic camera at (0, 0, -10).</summary>

@@ -37,6 +37,19 @@ public abstract class Jugador : IDisposable {
 		return salida.ToString();
 	}
 
+	/// <summary>
+	/// Plays until that game time as a user who watches the cloud: while the character's colour is
+	/// not the cloud's, taps to take the next guide; returns what was printed.
+	/// </summary>
+	protected string Jugar(float hasta) {
+		string impreso = "";
+		while (Time.time < hasta) {
+			bool distinto = Objeto("personaje").GetComponent<SpriteRenderer>().color != Objeto("nubePrincipal").GetComponent<SpriteRenderer>().color;
+			impreso += Escribir(distinto ? "tap 360 1000" : "wait 0.02");
+		}
+		return impreso;
+	}
+
 	protected static GameObject Objeto(string tag) {
 		return GameObject.FindGameObjectWithTag(tag);
 	}

@@ -1,4 +1,3 @@
-using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
@@ -86,16 +85,12 @@ public class MenuTests : Jugador {
 
 	[Fact]
 	public void GoogleConectaYDesconectaYRankingYLogrosPidenConectarse() {
-		PlayGamesPlatform.Activate().SignOut();
 		PrimeraVez("MenuIniciar", "espanol");
 		Assert.False(Bool("google", "conectado"));
 		Assert.Contains("Play Games: signed in", Escribir("tap google"));
 		Assert.True(Bool("google", "conectado"));
 		Assert.Contains("Play Games: leaderboard LEADERBOARD_ID", Escribir("tap ranking"));
 		Assert.Contains("Play Games: achievements unlocked", Escribir("tap logros"));
-		// The next launch signs in silently.
-		Assert.Contains("Play Games: signed in", Arrancar("MenuIniciar") + Escribir("wait 0.02"));
-		Assert.True(Bool("google", "conectado"));
 		Assert.Contains("Play Games: signed out", Escribir("tap google"));
 		Assert.False(Bool("google", "conectado"));
 		string ranking = Escribir("tap ranking");

@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games services: sign-in, leaderboard bests and achievements, kept in
-// memory for this run from what the game reports; its answers are written as lines.
+// memory for this run (a launch of the start) from what the game reports; its answers are written as lines.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -7,17 +7,15 @@ using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames {
 	public class PlayGamesPlatform : ISocialPlatform, ILocalUser {
-		static PlayGamesPlatform instancia;
 		bool conectado;
 		bool conectoAntes;
 		Dictionary<string, long> mejores = new Dictionary<string, long>();
 		List<string> logros = new List<string>();
 
-		/// <summary>Makes the one lasting instance Social.Active.</summary>
+		/// <summary>Makes one instance Social.Active, lasting for the rest of the run.</summary>
 		public static PlayGamesPlatform Activate() {
-			if (instancia == null) instancia = new PlayGamesPlatform();
-			Social.Active = instancia;
-			return instancia;
+			if (!(Social.Active is PlayGamesPlatform)) Social.Active = new PlayGamesPlatform();
+			return (PlayGamesPlatform)Social.Active;
 		}
 
 		public ILocalUser localUser { get { return this; } }
