@@ -4,18 +4,6 @@ using Xunit;
 
 /// <summary>Jobs 8, 9, 10, 11 and 14: the game scene, and the rules they rest on.</summary>
 public class JuegoTests : Jugador {
-	/// <summary>A launch with the tutorial done, music and sound on, at the game or the menu.</summary>
-	string Partida(int mejor = 0, string escena = "Juego") {
-		PrimeraVez("MenuIniciar", "espanol");
-		PlayerPrefs.SetInt("realizoTutorial", 1);
-		PlayerPrefs.SetInt("bestScore", mejor);
-		return Arrancar(escena);
-	}
-
-	static Color ColorDe(GameObject objeto) {
-		return objeto.GetComponent<SpriteRenderer>().color;
-	}
-
 	static GameObject[] Guias() {
 		return GameObject.FindGameObjectsWithTag("personGuia");
 	}

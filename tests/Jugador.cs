@@ -37,6 +37,18 @@ public abstract class Jugador : IDisposable {
 		return salida.ToString();
 	}
 
+	/// <summary>A launch with the tutorial done, music and sound on, at the game or the menu.</summary>
+	protected string Partida(int mejor = 0, string escena = "Juego", string idioma = "espanol") {
+		PrimeraVez("MenuIniciar", idioma);
+		PlayerPrefs.SetInt("realizoTutorial", 1);
+		PlayerPrefs.SetInt("bestScore", mejor);
+		return Arrancar(escena);
+	}
+
+	protected static Color ColorDe(GameObject objeto) {
+		return objeto.GetComponent<SpriteRenderer>().color;
+	}
+
 	/// <summary>
 	/// Plays until that game time as a user who watches the cloud: while the character's colour is
 	/// not the cloud's, taps to take the next guide; returns what was printed.
@@ -44,7 +56,7 @@ public abstract class Jugador : IDisposable {
 	protected string Jugar(float hasta) {
 		string impreso = "";
 		while (Time.time < hasta) {
-			bool distinto = Objeto("personaje").GetComponent<SpriteRenderer>().color != Objeto("nubePrincipal").GetComponent<SpriteRenderer>().color;
+			bool distinto = ColorDe(Objeto("personaje")) != ColorDe(Objeto("nubePrincipal"));
 			impreso += Escribir(distinto ? "tap 360 1000" : "wait 0.02");
 		}
 		return impreso;

@@ -8,13 +8,8 @@ public class PerderTests : Jugador {
 	/// character has bounced, a tap gives it a colour other than the cloud's.
 	/// </summary>
 	string Perder(int mejor, string idioma = "espanol") {
-		PrimeraVez("Juego", idioma);
-		PlayerPrefs.SetInt("realizoTutorial", 1);
-		PlayerPrefs.SetInt("sonido", 1);
-		PlayerPrefs.SetInt("musica", 1);
-		PlayerPrefs.SetInt("bestScore", mejor);
-		string juego = Arrancar("Juego") + Escribir("wait 1");
-		if (Objeto("personaje").GetComponent<SpriteRenderer>().color == Objeto("nubePrincipal").GetComponent<SpriteRenderer>().color) {
+		string juego = Partida(mejor, "Juego", idioma) + Escribir("wait 1");
+		if (ColorDe(Objeto("personaje")) == ColorDe(Objeto("nubePrincipal"))) {
 			juego += Escribir("tap 360 1000");
 		}
 		return juego + Escribir("wait 2.5");
@@ -80,9 +75,7 @@ public class PerderTests : Jugador {
 
 	[Fact]
 	public void ElPanelCubreLaPantallaYDetieneElTiempo() {
-		PrimeraVez("Juego", "espanol");
-		PlayerPrefs.SetInt("realizoTutorial", 1);
-		Arrancar("Juego");
+		Partida();
 		Escribir("wait 0.2");
 		GameObject panel = new GameObject("panel");
 		panel.AddComponent<SpriteRenderer>().sprite = new Sprite("panel");
