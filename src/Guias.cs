@@ -231,8 +231,8 @@ public class Guias : EscaladoPosicionado {
 
 				// Runs even while stopChange is set; the chosen guide is drawn larger and the
 				// previous one returns to normal size.
-				perGuias [contToques].AddComponent<EscaladoPosicionado> ().respectoAlAlto (0.082f);
-				perGuias [toqueAnterior].AddComponent<EscaladoPosicionado> ().respectoAlAlto (0.07f);
+				perGuias [contToques].GetComponent<EscaladoPosicionado> ().respectoAlAlto (0.082f);
+				perGuias [toqueAnterior].GetComponent<EscaladoPosicionado> ().respectoAlAlto (0.07f);
 
 	}
 

@@ -38,7 +38,9 @@ public class JuegoTests : Jugador {
 		Escribir("tap 360 1000");
 		Assert.Equal(ColorDe(Guias()[0]), ColorDe(Objeto("personaje")));
 
+		int componentes = Guias()[0].componentes.Count;
 		Assert.DoesNotContain("personajesGuias", Jugar(9.9f));
+		Assert.Equal(componentes, Guias()[0].componentes.Count);
 		Assert.Contains("AudioSource.Play: personajesGuias", Jugar(10.1f));
 		Assert.Equal(3, Mostradas());
 		Jugar(29.9f);
