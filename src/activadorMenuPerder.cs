@@ -51,8 +51,8 @@ public class activadorMenuPerder : EscaladoPosicionado {
 		}
 		void Update () {
 				if(perdio) {
-						// Audio is gated by audioActivado so it starts once; everything after this
-						// block runs on every frame while perdio stays true.
+						// Audio and the ad are gated by audioActivado so they start once; everything
+						// after this block runs on every frame while perdio stays true.
 						if(!audioActivado){
 								if(PlayerPrefs.GetInt("musica") == 1) {
 										audio.Play();
@@ -62,6 +62,7 @@ public class activadorMenuPerder : EscaladoPosicionado {
 								if(superoPuntaje && PlayerPrefs.GetInt("sonido") == 1) {
 										fuegosArtTag.audio.Play();
 								}
+								admob.ShowInterstitial();
 								audioActivado = true;
 						}
 						
@@ -81,8 +82,6 @@ public class activadorMenuPerder : EscaladoPosicionado {
 						if(superoPuntaje) {
 								animFuegos.SetBool("fuegos",true);
 						}
-						// Called on every frame while perdio is true, not only once.
-						admob.ShowInterstitial();
 						
 				}		
 		} 
