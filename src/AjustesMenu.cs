@@ -68,10 +68,10 @@ public class AjustesMenu : EscaladoPosicionado {
 		// Placed after scaling because tamanoSprite reads the scaled renderer bounds.
 		playTag.transform.position = playTag.GetComponent<EscaladoPosicionado>().posicionFinPantalla()
 			- new Vector3(playTag.GetComponent<EscaladoPosicionado>().tamanoSprite().x/2 , playTag.GetComponent<EscaladoPosicionado>().tamanoSprite().y/2,0);
-		// Offset by 1.2 times the height instead of half, so the google button sits below play in
-		// the same top-right corner.
+		// Offset by 1.5 times the height instead of half, so the google button sits just below play
+		// in the same top-right corner.
 		googleTag.transform.position = googleTag.GetComponent<EscaladoPosicionado>().posicionFinPantalla()
-			- new Vector3(googleTag.GetComponent<EscaladoPosicionado>().tamanoSprite().x/2 , googleTag.GetComponent<EscaladoPosicionado>().tamanoSprite().y*1.2f,0);
+			- new Vector3(googleTag.GetComponent<EscaladoPosicionado>().tamanoSprite().x/2 , googleTag.GetComponent<EscaladoPosicionado>().tamanoSprite().y*1.5f,0);
 		
 		
 		if(PlayerPrefs.GetInt("musica")==0){
