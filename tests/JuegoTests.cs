@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8, 9, 10, 11 and 14: the game scene, and the rules they rest on.</summary>
+/// <summary>The game scene: background, guides, bounce, score and tutorial, and the rules they rest on.</summary>
 public class JuegoTests : Jugador {
 	static GameObject[] Guias() {
 		return GameObject.FindGameObjectsWithTag("personGuia");

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 7: splash, language picker and main menu.</summary>
+/// <summary>Splash, language picker and main menu.</summary>
 public class MenuTests : Jugador {
 	[Fact]
 	public void SplashAbreElSelectorSinIdiomaValidoYSinoElMenu() {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12, 13 and 15: the loss, the defeat menu and Panel.</summary>
+/// <summary>The loss, the defeat menu and Panel.</summary>
 public class PerderTests : Jugador {
 	/// <summary>
 	/// A game with the tutorial done, music and sound on, lost on the second landing: once the
