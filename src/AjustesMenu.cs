@@ -133,7 +133,7 @@ public class AjustesMenu : EscaladoPosicionado {
 		for(int i=0; i< Input.touchCount;i++){
 			if(Input.GetTouch(i).phase==TouchPhase.Began){
 				// A zero-length ray picks only the 2D collider under the touch point.
-				RaycastHit2D objetosTocados=Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position ), Vector2.zero);
+				RaycastHit2D objetosTocados=Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position ), Vector2.zero);
 				if(objetosTocados){
 					if(objetosTocados.transform.CompareTag("configuraciones")){
 						if(!entroConfig){

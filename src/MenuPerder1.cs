@@ -124,10 +124,9 @@ public class MenuPerder1 : EscaladoPosicionado {
 		// Each touch is handled on its own, so several fingers can hit different buttons in the
 		// same frame.
 		for (int i = 0; i < Input.touchCount; i++) {
-			int x = i;
-			if (Input.GetTouch (x).phase == TouchPhase.Began){
+			if (Input.GetTouch (i).phase == TouchPhase.Began){
 				// A zero-length ray only finds the collider under the touch point.
-				RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(x).position), Vector2.zero);
+				RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), Vector2.zero);
 				if (hit){ 
 					// entroReiniciar blocks repeated taps; the scene changes 1.5 s later in
 					// cargaDeNieveles so the button animation can play.
